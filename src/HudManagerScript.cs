@@ -103,6 +103,7 @@ public class HudManagerScript : MonoBehaviour
         audioSources = FindObjectsOfType(typeof(AudioSource)) as AudioSource[];
         bg = SoundBtn.transform.FindChild("Background").gameObject.GetComponent<UISlicedSprite>();
 		PauseSoundBtnBg = PauseSoundButton.transform.FindChild("Background").gameObject.GetComponent<UISlicedSprite>();
+        LikedFbButtonBg = FbButton.transform.FindChild("Background").gameObject.GetComponent<UISlicedSprite>();
 		progressBar_Sprite = _multiplyerIcon.GetComponent<UISprite>();
 		secondProgressBar_Sprite = _secondMultiplyerIcon.GetComponent<UISprite>();
 		slider = _progressbar.GetComponent<UISlider>();
@@ -179,8 +180,6 @@ public class HudManagerScript : MonoBehaviour
         {
              scoreScript.SaveCoins(1000);
             Application.OpenURL("https://www.facebook.com/drasaria");
-            // LikedFbButtonBg is never assigned in this class, so this line needs it set elsewhere
-            // first.
             LikedFbButtonBg.spriteName = "fb-desaturat";
             PlayerPrefs.SetInt("FacebookButton",1);
             mNerdFlurry.LogEvent ("Fb button clicked to earn 1000 coins",false);
@@ -268,10 +267,8 @@ public class HudManagerScript : MonoBehaviour
 	//Use from game Pause Button
 	private void SoundClickBtnGamePause()
     {
-        // This checks the pause-style name on the main-menu sprite, which Start and SoundClickBtn
-        // never set, so every press from the pause screen takes the "on" branch until that name is
-        // set.
-        if (bg.spriteName == "sound_pause")
+        // The pause sprite's name is the sound state, as GamePauseScript and SoundClickBtn set it.
+        if (PauseSoundBtnBg.spriteName == "sound_pause")
         {
             PlayerPrefs.SetString("sound", "off");
             bg.spriteName = "soundoff_pause";

@@ -127,6 +127,8 @@ public class PlayerMovement : MonoBehaviour {
 		audioMngr = GameObject.Find("Main Camera/AudioManager").GetComponent<AudioHandler>();
 
 		lukaHitOnTop = false;
+
+		StartCoroutine(runSound());
 	}
 
     /// <summary>
@@ -362,6 +364,7 @@ public class PlayerMovement : MonoBehaviour {
 				playerAnimation = PlayerAnimations.Hit;
 				
 				StartCoroutine(ResetAnimation(_character.animation[_animationClip[5].name].clip.length - 0.5f));
+				StartCoroutine(blinkEffect());
 				zombieChase.MoveZombie();
 				
 				hit.collider.isTrigger = true;
@@ -426,6 +429,7 @@ public class PlayerMovement : MonoBehaviour {
 				grabAnimationGo.SetActiveRecursively(true);
 				grabAnimationGo.GetComponent<GrabAnimation>().StartHitAnim();	
 				StartCoroutine(ResetAnimation(_character.animation[_animationClip[5].name].clip.length - 0.5f));
+				StartCoroutine(blinkEffect());
 				zombieChase.MoveZombie();
 				
 				// The obstacle stays a trigger only until the player leaves it. OnTriggerExit
@@ -676,6 +680,7 @@ public class PlayerMovement : MonoBehaviour {
 			}			
 			
 			audioMngr.CollectCoinSound();
+			scoreManager.CoinsCollected(1);
 		}
 		if(_collider.gameObject.tag == "CoinPat")
 		{
@@ -687,6 +692,7 @@ public class PlayerMovement : MonoBehaviour {
 			}			
 			
 			audioMngr.CollectCoinSound();
+			scoreManager.CoinsCollected(1);
 		}
 		
 		if (_collider.gameObject.tag == "JumpObs") {
