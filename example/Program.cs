@@ -59,7 +59,7 @@ public static class Commands
 				Find("Main Player").SendMessage("OnTriggerEnter", FirstTagged(what) ?? NewCollider(what, false));
 				break;
 			case "hit":
-				Find("Main Player").SendMessage("OnControllerColliderHit", new ControllerColliderHit(NewCollider(what, true)));
+				Find("Main Player").SendMessage("OnControllerColliderHit", Host.Hit(NewCollider(what, true)));
 				break;
 			case "leave":
 				Collider left = FirstTagged(what);

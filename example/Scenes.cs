@@ -175,7 +175,7 @@ public static class Scenes
 		string[] clipNames = { "run", "jump1", "jump2", "jump3", "roll", "hit", "death1", "death2", "stepRight", "stepLeft", "kick" };
 		float[] lengths = { 0.8f, 1, 1, 1, 1, 1, 1.5f, 1.5f, 0.5f, 0.5f, 1 };
 		movement._animationClip = new AnimationClip[clipNames.Length];
-		for (int i = 0; i < clipNames.Length; i++) movement._animationClip[i] = new AnimationClip { name = clipNames[i], length = lengths[i] };
+		for (int i = 0; i < clipNames.Length; i++) movement._animationClip[i] = Host.Clip(clipNames[i], lengths[i]);
 		Rig("animation", "low_poly3", player, movement._animationClip).gameObject.SetActiveRecursively(false);
 		Rig("girlv2", "girl", player, movement._animationClip).gameObject.SetActiveRecursively(false);
 		movement.charTextureArr = Textures("joseph", "hong");
@@ -208,7 +208,7 @@ public static class Scenes
 		GameObject chase = Make("ZombieChase", null, 0, 6, -5);
 		chase.AddComponent<Renderer>();
 		chase.AddComponent<ChasingZombie>();
-		Make("Zombie", chase).AddComponent<Animation>().AddClip(new AnimationClip { name = "Chase", length = 1 }, "Chase");
+		Make("Zombie", chase).AddComponent<Animation>().AddClip(Host.Clip("Chase", 1), "Chase");
 
 		GameObject camera = Make("Main Camera", null, 0, 12, -20);
 		CameraMovement follow = camera.AddComponent<CameraMovement>();

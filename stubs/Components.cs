@@ -122,7 +122,7 @@ namespace UnityEngine
 
 	public class AnimationClip : Object
 	{
-		public float length { get; set; }
+		public float length { get; internal set; }
 	}
 
 	public class AnimationState
@@ -191,7 +191,7 @@ namespace UnityEngine
 
 	public class ControllerColliderHit
 	{
-		public ControllerColliderHit(Collider collider) { this.collider = collider; }
+		internal ControllerColliderHit(Collider collider) { this.collider = collider; }
 
 		public Collider collider { get; private set; }
 		public Transform transform { get { return collider.transform; } }

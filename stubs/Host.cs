@@ -82,6 +82,18 @@ namespace UnityEngine
 			Input.mouseUp = !down;
 		}
 
+		/// <summary>An animation clip of that name and length, as imported with the model.</summary>
+		public static AnimationClip Clip(string name, float length)
+		{
+			return new AnimationClip { name = name, length = length };
+		}
+
+		/// <summary>What the character controller reports when it runs into that collider.</summary>
+		public static ControllerColliderHit Hit(Collider collider)
+		{
+			return new ControllerColliderHit(collider);
+		}
+
 		/// <summary>Sends a message to every script, as the application does.</summary>
 		public static void Broadcast(string method, object value = null)
 		{
