@@ -51,12 +51,17 @@ public abstract class GameTest : IDisposable
 	/// <summary>The score-server stand-in on a free loopback port, reached through WWW_HOST.</summary>
 	protected void StartServer()
 	{
+		server = ScoreServer.Start(PointWwwAtAFreePort());
+	}
+
+	protected static string PointWwwAtAFreePort()
+	{
 		var probe = new TcpListener(IPAddress.Loopback, 0);
 		probe.Start();
 		string host = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
 		probe.Stop();
-		server = ScoreServer.Start(host);
 		Environment.SetEnvironmentVariable("WWW_HOST", host);
+		return host;
 	}
 
 	protected static T Get<T>(string name) where T : Component

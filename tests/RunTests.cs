@@ -162,5 +162,17 @@ public class SceneryTests : GameTest
 		Run("wait 3.5");
 		Assert.Same(own, body.material);
 		Assert.Equal(2, System.Text.RegularExpressions.Regex.Matches(output.ToString(), "PlayOneShot Running").Count);
+
+		Host.Reset();
+		PlayerPrefs.SetInt("ME", 2);
+		Play();
+		Material girl = Player.transform.FindChild("girlv2/girl").gameObject.renderer.material;
+		Texture skin = girl.mainTexture;
+		Run("wait 5", "hit Obstacles", "wait 0.05");
+		Assert.Same(Player.transparentTex, girl.mainTexture);
+		Assert.Same(Player.transparentMat.shader, girl.shader);
+		Run("wait 2.5");
+		Assert.Same(skin, girl.mainTexture);
+		Assert.False(Shown("Main Player/animation"));
 	}
 }

@@ -58,6 +58,18 @@ public class ScoreTests : GameTest
 	}
 
 	[Fact]
+	public void WithTheServerDownThePostErrorIsPrintedAndTheBoardStaysEmpty()
+	{
+		PointWwwAtAFreePort();
+		Play();
+		Run("hit LCollider", "wait 2", "type YourName Ann", "tap GameOver OnSubmitButton", "wait 4");
+		Assert.Contains("There was an error posting the high score: ", output.ToString());
+		Assert.False(Get<GlobalHighScoreDataScript>("GameManager").scoreIsPosted);
+		Assert.Equal("", Text("Name1"));
+		Assert.True(Shown("GameOver/Loading"));
+	}
+
+	[Fact]
 	public void OfflineBothScoreScreensShowOnlyTheConnectionFailure()
 	{
 		Run("offline");
@@ -86,6 +98,24 @@ public class ScreenTests : GameTest
 		PlayerPrefs.SetInt("Mission", 10);
 		Run("tap HudManager MissionBtnClick");
 		Assert.Equal("box-with-arrow", SpriteOf("MissionChecked"));
+	}
+
+	[Fact]
+	public void MissionsAdvanceOnlyOnceTheirGoalIsMet()
+	{
+		Play();
+		for (int i = 0; i < 99; i++) Run("touch Coins");
+		Run("wait 0.1");
+		Assert.Equal(0, Score.GetMissionNumber());
+		Run("touch Coins", "wait 0.1");
+		Assert.Equal(1, Score.GetMissionNumber());
+		PlayerPrefs.SetInt("Mission", 9);
+		Score.SetCoins(1999);
+		Run("wait 0.1");
+		Assert.Equal(9, Score.GetMissionNumber());
+		Score.SetCoins(2000);
+		Run("wait 0.2");
+		Assert.Equal(10, Score.GetMissionNumber());
 	}
 
 	[Fact]
