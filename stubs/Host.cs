@@ -126,8 +126,9 @@ namespace UnityEngine
 			}
 			foreach (Invocation i in invokes.ToArray())
 			{
-				if (i.owner.destroyed || now + 1e-4 >= i.at) invokes.Remove(i);
-				if (!i.owner.destroyed && now + 1e-4 >= i.at) Call(i.owner, i.method);
+				bool due = now + 1e-4 >= i.at;
+				if (due || i.owner.destroyed) invokes.Remove(i);
+				if (due && !i.owner.destroyed) Call(i.owner, i.method);
 			}
 			foreach (Coroutine c in coroutines.ToArray())
 			{
