@@ -93,7 +93,7 @@ public static class Commands
 	{
 		foreach (GameObject go in Host.Objects)
 		{
-			if (go.active && go.tag == tag) return go.collider ?? go.AddComponent<Collider>();
+			if (go.active && go.tag == tag) return go.collider;
 		}
 		return null;
 	}
