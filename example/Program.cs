@@ -1,9 +1,13 @@
-// The start: registers the two scenes, starts the score-server stand-in at WWW_HOST when it is set,
-// loads the splash, then plays one command a line from standard input until it ends or the app
-// quits. Commands does what the engine, the touch screen, physics and the renderer would.
+// The start: registers the two scenes, starts the score-server stand-in at WWW_HOST when it is set
+// (or uses the one already serving there), reads the PlayerPrefs file that PLAYERPREFS names, loads
+// the splash, then plays one command a line from standard input until it ends or the app quits, and
+// writes the PlayerPrefs back, as the device keeps them. Commands does what the engine, the touch
+// screen, physics and the renderer would.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
+using System.Net;
 using UnityEngine;
 
 public static class Program
@@ -12,10 +16,27 @@ public static class Program
 	{
 		Scenes.Register();
 		string host = Environment.GetEnvironmentVariable("WWW_HOST");
-		if (!string.IsNullOrEmpty(host)) ScoreServer.Start(host);
+		if (!string.IsNullOrEmpty(host))
+		{
+			try { ScoreServer.Start(host); }
+			catch (HttpListenerException) { Console.WriteLine("a score server already serves " + host + ": using it"); }
+		}
+		string prefs = Environment.GetEnvironmentVariable("PLAYERPREFS");
+		if (!string.IsNullOrEmpty(prefs) && File.Exists(prefs))
+		{
+			// A line a key: int or string, the key, the value, separated by tabs.
+			foreach (string[] pref in Array.ConvertAll(File.ReadAllLines(prefs), l => l.Split(new[] { '\t' }, 3)))
+			{
+				Host.Prefs[pref[1]] = pref[0] == "int" ? int.Parse(pref[2], CultureInfo.InvariantCulture) : (object)pref[2];
+			}
+		}
 		Application.LoadLevel("Splash");
 		string line;
 		while (!Host.quit && (line = Console.ReadLine()) != null) Commands.Run(line);
+		if (string.IsNullOrEmpty(prefs)) return;
+		var lines = new List<string>();
+		foreach (KeyValuePair<string, object> pref in Host.Prefs) lines.Add((pref.Value is int ? "int" : "string") + "\t" + pref.Key + "\t" + pref.Value);
+		File.WriteAllLines(prefs, lines);
 	}
 }
 
@@ -35,7 +56,10 @@ public static class Commands
 				for (int i = (int)Math.Round(float.Parse(what, CultureInfo.InvariantCulture) / FrameTime); i > 0 && !Host.quit; i--) Frame();
 				break;
 			case "tap":
-				Find(what)?.SendMessage(words[2]);
+				string[] call = words[2].Split(' ');
+				GameObject button = Find(what);
+				if (button != null && !Host.Receives(button, call[0])) Console.WriteLine("SendMessage " + call[0] + " has no receiver on " + what);
+				else button?.SendMessage(call[0], call.Length > 1 ? int.Parse(call[1]) : (object)null);
 				break;
 			case "type":
 				Find(what).GetComponent<UILabel>().text = words.Length > 2 ? words[2] : "";
@@ -49,7 +73,8 @@ public static class Commands
 				break;
 			case "swipe":
 				var start = new Vector3(400, 300, 0);
-				Vector3 way = what == "left" ? new Vector3(-200, 0, 0) : what == "right" ? new Vector3(200, 0, 0) : what == "up" ? new Vector3(0, 200, 0) : new Vector3(0, -200, 0);
+				float px = words.Length > 2 ? float.Parse(words[2], CultureInfo.InvariantCulture) : 200;
+				Vector3 way = what == "left" ? new Vector3(-px, 0, 0) : what == "right" ? new Vector3(px, 0, 0) : what == "up" ? new Vector3(0, px, 0) : new Vector3(0, -px, 0);
 				Host.Pointer(start, true);
 				Frame();
 				Host.Pointer(start + way, false);
@@ -75,6 +100,9 @@ public static class Commands
 				break;
 			case "show":
 				Show();
+				break;
+			case "where":
+				Where(words.Length > 2 ? what + " " + words[2] : what);
 				break;
 			default:
 				Console.WriteLine("unknown command: " + line);
@@ -147,11 +175,28 @@ public static class Commands
 		foreach (GameObject go in Host.Objects)
 		{
 			if (!go.active) continue;
-			if (go.GetComponent<UILabel>() is UILabel label) Console.WriteLine("label " + go.name + ": " + label.text);
+			if (go.GetComponent<UILabel>() is UILabel label) Console.WriteLine("label " + go.name + ": " + label.text + (!label.color.Equals(Color.white) ? " " + label.color : ""));
 			if (go.GetComponent<UISprite>() is UISprite sprite) Console.WriteLine("sprite " + go.name + ": " + sprite.spriteName);
 			if (go.GetComponent<UISlider>() is UISlider slider) Console.WriteLine("slider " + go.name + ": " + slider.sliderValue.ToString("F2", CultureInfo.InvariantCulture));
 			if (go.audio != null) Console.WriteLine("sound " + (go.audio.mute ? "muted" : "on"));
 		}
 		foreach (KeyValuePair<string, object> pref in Host.Prefs) Console.WriteLine("pref " + pref.Key + " = " + pref.Value);
+	}
+
+	/// <summary>Each active object of that name, or the one at that path: where it is, how it is turned and scaled, its texture.</summary>
+	static void Where(string name)
+	{
+		var found = new List<GameObject>();
+		if (name.Contains("/")) found.Add(GameObject.Find(name));
+		else foreach (GameObject go in Host.Objects) if (go.active && go.name == name) found.Add(go);
+		found.RemoveAll(go => go == null);
+		if (found.Count == 0) Console.WriteLine("no active object " + name);
+		foreach (GameObject go in found)
+		{
+			Transform t = go.transform;
+			Texture texture = go.renderer != null ? go.renderer.material.mainTexture : go.GetComponent<UITexture>()?.mainTexture;
+			Console.WriteLine(name + " at " + t.position + " local " + t.localPosition + " rotation " + t.eulerAngles + " scale " + t.localScale
+				+ (texture != null ? " texture " + texture.name : ""));
+		}
 	}
 }

@@ -294,6 +294,7 @@ public static class Scenes
 		GetCoinsScript coinsPopup = getCoins.AddComponent<GetCoinsScript>();
 		coinsPopup.InAppPurchaseHud = store;
 		coinsPopup.BoostHud = boost;
+		Make("CoinsButton", boost).AddComponent<UIButtonActivate>().target = getCoins;
 
 		GameObject characters = Make("Character", ui);
 		CharacterSelection selection = characters.AddComponent<CharacterSelection>();
@@ -302,7 +303,8 @@ public static class Scenes
 		selection.InAppHud = store;
 		selection.Main_menuHUD = menu;
 		selection.CharacterHUD = hud.MeCharacterHUD = coinsPopup.characterHud = characters;
-		selection.NotEnoughCoinsHud = Make("NotEnoughCoins", characters);
+		selection.NotEnoughCoinsHud = Make("NotEnoughCoins", ui);
+		Make("CoinsButton", characters).AddComponent<UIButtonActivate>().target = getCoins;
 		selection.CenterChild = Make("Grid", characters);
 		UICenterOnChild center = selection.CenterChild.AddComponent<UICenterOnChild>();
 		selection.CenterObjectArray = new GameObject[3];

@@ -217,16 +217,23 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
-		/// <summary>Calls the method on each script of this object that has it.</summary>
+		/// <summary>Calls the method on each script of this object that has it; one that needs a
+		/// number is not called without one.</summary>
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (Component c in components.ToArray())
 			{
 				if (!(c is MonoBehaviour b)) continue;
 				MethodInfo m = Host.Method(b.GetType(), methodName);
-				if (m != null)
+				if (m == null) continue;
+				ParameterInfo[] parameters = m.GetParameters();
+				if (parameters.Length == 1 && value == null && parameters[0].ParameterType.IsValueType)
 				{
-					Host.Call(b, m, m.GetParameters().Length == 0 ? null : new[] { value });
+					Console.WriteLine("Failed to call " + b.GetType().Name + "." + methodName + ": it needs a parameter");
+				}
+				else
+				{
+					Host.Call(b, m, parameters.Length == 0 ? null : new[] { value });
 				}
 			}
 		}

@@ -94,6 +94,12 @@ namespace UnityEngine
 			return new ControllerColliderHit(collider);
 		}
 
+		/// <summary>Whether a script on that object has the method, as SendMessage's receiver check tells.</summary>
+		public static bool Receives(GameObject go, string method)
+		{
+			return go.components.Exists(c => c is MonoBehaviour && Method(c.GetType(), method) != null);
+		}
+
 		/// <summary>Sends a message to every script, as the application does.</summary>
 		public static void Broadcast(string method, object value = null)
 		{

@@ -143,8 +143,7 @@ public class ScreenTests : GameTest
 		Assert.Equal(1, GameObject.Find("Item2").transform.localScale.x, 3);
 		Assert.Equal(0.5f, GameObject.Find("Item1").transform.localScale.x, 3);
 		Assert.Equal(0, Score.GetCharacterNumber());
-		Get<UICenterOnChild>("Grid").centeredObject = GameObject.Find("Item1");
-		Run("wait 0.5", "tap Character SelectOliviaCharacter", "tap Character SelectHongCharacter");
+		Run("swipe right", "wait 0.5", "tap Character SelectOliviaCharacter", "tap Character SelectHongCharacter");
 		Assert.Equal(1, GameObject.Find("Item1").transform.localScale.x, 3);
 		Assert.Equal(1, Score.GetCharacterNumber());
 		Assert.Equal("box-with-arrow", SpriteOf("HongSelected"));
@@ -174,9 +173,7 @@ public class ScreenTests : GameTest
 
 		Menu();
 		Run("tap HudManager MeButtonClick");
-		// The character screen's coin button opens the popup in the editor's wiring.
-		Get<HudManagerScript>("HudManager").MeCharacterHUD.GetComponent<CharacterSelection>().InAppHud.transform.parent.FindChild("GetCoins").gameObject.SetActiveRecursively(true);
-		Run("tap GetCoins GetCoinsClick");
+		Run("tap Character/CoinsButton OnClick", "tap GetCoins GetCoinsClick");
 		Assert.True(Shown("InAppPurchase") && !Shown("Character") && !Shown("GetCoins"));
 		Run("key escape", "wait 0.1");
 		Assert.True(Shown("MainMenu") && !Shown("InAppPurchase"));
