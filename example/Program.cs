@@ -62,7 +62,8 @@ public static class Commands
 				else button?.SendMessage(call[0], call.Length > 1 ? int.Parse(call[1]) : (object)null);
 				break;
 			case "type":
-				Find(what).GetComponent<UILabel>().text = words.Length > 2 ? words[2] : "";
+				UILabel typed = Find(what)?.GetComponent<UILabel>();
+				if (typed != null) typed.text = words.Length > 2 ? words[2] : "";
 				break;
 			case "key":
 				KeyCode key = what == "escape" ? KeyCode.Escape : KeyCode.Space;
