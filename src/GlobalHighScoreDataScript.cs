@@ -111,8 +111,8 @@ public class GlobalHighScoreDataScript : MonoBehaviour
         int scoreIndex = 0;
         int rankIndex = 0;
         int uidIndex = 0;
-        // Starts at 1, so if the player is not in the top five the second row is highlighted.
-        int currentuserIndex = 1;
+        // Stays -1, and no row is highlighted, when the player is not in the top five.
+        int currentuserIndex = -1;
 
         WWWForm form = new WWWForm();
         form.AddField("uid", this.UUID);
@@ -181,10 +181,12 @@ public class GlobalHighScoreDataScript : MonoBehaviour
 
             }
         }
-        // Runs even when the reply was empty, so a row is still highlighted with no data.
-        nameLabels[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
-        scoreLabels[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+        if (currentuserIndex >= 0)
+        {
+            nameLabels[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+            scoreLabels[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
             rankLabels[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+        }
     }
 
     public void GetGlobalUserDataVal1()
@@ -217,8 +219,8 @@ public class GlobalHighScoreDataScript : MonoBehaviour
         int scoreIndex = 0;
         int rankIndex = 0;
         int uidIndex = 0;
-        // Same default as GetScoreMain: row 2 is highlighted when the player's uid is absent.
-        int currentuserIndex = 1;
+        // Same default as GetScoreMain: no row is highlighted when the player's uid is absent.
+        int currentuserIndex = -1;
 
         WWWForm form = new WWWForm();
         form.AddField("uid", this.UUID);
@@ -285,8 +287,11 @@ public class GlobalHighScoreDataScript : MonoBehaviour
 
             }
         }
-        nameLabels1[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
-        scoreLabels1[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
-        rankLabels1[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+        if (currentuserIndex >= 0)
+        {
+            nameLabels1[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+            scoreLabels1[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+            rankLabels1[currentuserIndex].GetComponent<UILabel>().color = Color.yellow;
+        }
     }
 }

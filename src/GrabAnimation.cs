@@ -26,7 +26,6 @@ public class GrabAnimation : MonoBehaviour
 		{
 			renderer.material.mainTexture = texArr[i];
 			yield return new WaitForSeconds(0.03f);
-			i++;
 		}
 		renderer.material.mainTexture = texArr[0];
 		gameObject.SetActiveRecursively(false);

@@ -71,6 +71,7 @@ public class HudManagerScript : MonoBehaviour
 	public RevMobScript revMobInit;
 
     private bool shareButtonBool;
+    private bool settingsButtonBool;
     public  static AndroidJavaClass mShareContext;
     public static AndroidJavaObject mCurrentActivity = null;
     string shareCommon = "Hey Friend Download This Awesome Zombie Run 3D Game for Free  Click Here :-     https://play.google.com/store/apps/details?id=com.velnono.zombierun";
@@ -205,23 +206,22 @@ public class HudManagerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// settinsclick and ShareClick share one open/closed flag, so opening one panel makes the next
-    /// press of the other slide it closed.
+    /// settinsclick and ShareClick each keep their own panel's open/closed flag.
     /// </summary>
     public void settinsclick()
     {
 
-        if (!shareButtonBool)
+        if (!settingsButtonBool)
         {
             // 30 is the shown position and -137.095 the hidden one; both tweens take 0.5 s.
             TweenPosition.Begin(bgGrid.gameObject, 0.5f, new Vector3(0f, 30f, 0f));
             TweenPosition.Begin(grid.gameObject, 0.5f, new Vector3(0f, 30f, 0f));
-            shareButtonBool = true;
+            settingsButtonBool = true;
         }
         else {
             TweenPosition.Begin(bgGrid.gameObject, 0.5f, new Vector3(0f, -137.095f, 0f));
             TweenPosition.Begin(grid.gameObject, 0.5f, new Vector3(0f, -137.095f, 0f));
-            shareButtonBool = false;
+            settingsButtonBool = false;
         }
 
     }
@@ -271,14 +271,14 @@ public class HudManagerScript : MonoBehaviour
         if (PauseSoundBtnBg.spriteName == "sound_pause")
         {
             PlayerPrefs.SetString("sound", "off");
-            bg.spriteName = "soundoff_pause";
+            bg.spriteName = "mute_button";
 			PauseSoundBtnBg.spriteName = "soundoff_pause" ;
             StopSound();
         }
         else
         {
             PlayerPrefs.SetString("sound", "on");
-            bg.spriteName = "sound_pause";
+            bg.spriteName = "sound_button";
 			PauseSoundBtnBg.spriteName = "sound_pause" ;
             StartSound();
         } 

@@ -211,9 +211,9 @@ public class PlayerMovement : MonoBehaviour {
             // mid-air down swipe and the 0 used during turns.
             gravity = 100;
 			
-            // The vertical component is carried over, so controller.Move keeps pressing the player
-            // into the ground while grounded.
-            moveDirection = transform.forward * speed + new Vector3(0, moveDirection.y, 0);
+            // The vertical speed starts again from 0 on the ground, and gravity below keeps
+            // controller.Move pressing the player into it.
+            moveDirection = transform.forward * speed;
 			
 			// A jump is only accepted when grounded, so a queued UP swipe waits until landing.
 			// lukaHitOnTop forces a jump without any input.
@@ -256,8 +256,8 @@ public class PlayerMovement : MonoBehaviour {
 				playerLane = playerLane + 1;
 				
 				// finalPosition is a pending sideways offset that is consumed gradually at the end
-				// of MovementBySwipe, not an absolute target.
-				finalPosition = transform.right * _changePlayerPosX[2];
+				// of MovementBySwipe, not an absolute target; each lane change adds its step to it.
+				finalPosition += transform.right * _changePlayerPosX[2];
 				if (controller.isGrounded) 
 				{
 					playerAnimation = PlayerAnimations.RightStep;
@@ -282,7 +282,7 @@ public class PlayerMovement : MonoBehaviour {
                 {
                     playerLane = playerLane - 1;
 
-                    finalPosition = transform.right * _changePlayerPosX[0];
+                    finalPosition += transform.right * _changePlayerPosX[0];
 
                     if (controller.isGrounded)
                     {
@@ -740,10 +740,11 @@ public class PlayerMovement : MonoBehaviour {
 	/// </summary>
 	void InitializeAnimationSpeeds() {
 
-		// jumpAnimIdx is still 0 here, so this configures the run clip, and the speed set on slot
-		// 0 further down overrides it. Jump clips 1 and 2 keep their default settings.
-		_character.animation[_animationClip[jumpAnimIdx].name].speed = jumpAnimSpeed;
-		_character.animation[_animationClip[jumpAnimIdx].name].wrapMode = WrapMode.ClampForever;		
+		// Jump clips 1 and 2, one of which each jump picks into jumpAnimIdx.
+		_character.animation[_animationClip[1].name].speed = jumpAnimSpeed;
+		_character.animation[_animationClip[1].name].wrapMode = WrapMode.ClampForever;		
+		_character.animation[_animationClip[2].name].speed = jumpAnimSpeed;
+		_character.animation[_animationClip[2].name].wrapMode = WrapMode.ClampForever;
 		
 		_character.animation[_animationClip[4].name].speed = 0.5f;
 		_character.animation[_animationClip[4].name].wrapMode = WrapMode.Once;

@@ -12,6 +12,7 @@ public class RunTests : GameTest
 		Assert.Equal(-5.5f, Player.transform.position.x, 1);
 		Run("swipe right", "swipe right", "swipe right", "wait 0.3");
 		Assert.Equal(2, Player.playerLane);
+		Assert.Equal(5.5f, Player.transform.position.x, 1);
 		Run("swipe up");
 		Assert.Equal(PlayerAnimations.Jump, Player.playerAnimation);
 		Assert.True(Player.transform.position.y > 0);
@@ -87,7 +88,9 @@ public class RunTests : GameTest
 		for (int i = 0; i < 9; i++) Run("touch Zombie");
 		Run("wait 0.1");
 		Assert.Equal(4, Score.GetMissionNumber());
-		Run("touch Coins", "touch CoinPat", "touch Coins");
+		Run("touch Coins", "wait 0.034");
+		Assert.Equal("coin_2", Get<Renderer>("Main Player/GrabAnimation").material.mainTexture.name);
+		Run("touch CoinPat", "touch Coins");
 		Assert.Equal(500 + 150 + 3, Score.GetCoins());
 	}
 }
