@@ -66,7 +66,6 @@ public class ChasingZombie : MonoBehaviour
 			{
 				targetPos += -player.transform.forward * 8.0f;
 			}
-			Vector3 dir = Vector3.right * 5.0f;
 			transform.position = Vector3.MoveTowards(transform.position, targetPos, 10.0f * Time.deltaTime);
 		}
 	}

@@ -33,8 +33,7 @@ public class GameOverScript : MonoBehaviour
         {
             // The counter persists across runs, so a StartApp ad is shown on every third online
             // game over (3, 6, 9...).
-            int num = PlayerPrefs.GetInt("gameoverAd") + 1;
-            PlayerPrefs.SetInt("gameoverAd", num);
+            PlayerPrefs.SetInt("gameoverAd", PlayerPrefs.GetInt("gameoverAd") + 1);
             if (PlayerPrefs.GetInt("gameoverAd") % 3 == 0)
             {
             	//calling startAptapi wrapper to call startapp 

@@ -51,15 +51,10 @@ public class GlobalHighScoreDataScript : MonoBehaviour
     //posting score data
     public IEnumerator PostGlobalScoreData(string uid, int score)
     {
-
-        string _uuid = this.UUID;
-        int _score = score;
-        string _username = PlayerPrefs.GetString("username");
-
         WWWForm form = new WWWForm();
-        form.AddField("uid", _uuid);
-        form.AddField("score", _score);
-        form.AddField("name", _username);
+        form.AddField("uid", this.UUID);
+        form.AddField("score", score);
+        form.AddField("name", PlayerPrefs.GetString("username"));
 
         // Short delay before sending, which the caller's two-second wait is sized around.
         yield return new WaitForSeconds(0.2f);
@@ -121,20 +116,18 @@ public class GlobalHighScoreDataScript : MonoBehaviour
 
         if (www.text != string.Empty)
         {
-            string response = www.text;
-            response = response.Trim();
+            string response = www.text.Trim();
 
             string[] lines = response.Split(new char[] { '\n' });
             string[] rank = new string[5];
             string[] names = new string[5];
             string[] scores = new string[5];
             string[] uid = new string[5];
-            string[] result = new string[4];
             foreach (string line in lines)
             {
                 // Each line is name$score$rank$uid; lines with fewer than four fields are skipped
                 // and at most five rows are kept.
-                result = line.Split(new char[] { '$' });
+                string[] result = line.Split(new char[] { '$' });
                 if (result.Length < 4)
                     continue;
                 if (nameIndex >= names.Length)
@@ -163,8 +156,8 @@ public class GlobalHighScoreDataScript : MonoBehaviour
                     break;
                 // Names of 14 or more characters are cut to 14 and marked with "..", e.g. a
                 // 20-character name shows 14 plus "..".
-                if(names[i].ToString().Length>=14) 
-               { nameLabels[i].text = names[i].ToString().Substring(0,14)+"..";
+                if(names[i].Length>=14) 
+               { nameLabels[i].text = names[i].Substring(0,14)+"..";
                 }
                 else if (i == currentuserIndex)
                 {
@@ -229,18 +222,16 @@ public class GlobalHighScoreDataScript : MonoBehaviour
 
         if (www.text != string.Empty)
         {
-            string response = www.text;
-            response = response.Trim();
+            string response = www.text.Trim();
 
             string[] lines = response.Split(new char[] { '\n' });
             string[] rank = new string[5];
             string[] names = new string[5];
             string[] scores = new string[5];
             string[] uid = new string[5];
-            string[] result = new string[4];
             foreach (string line in lines)
             {
-                result = line.Split(new char[] { '$' });
+                string[] result = line.Split(new char[] { '$' });
                 if (result.Length < 4)
                     continue;
                 if (nameIndex >= names.Length)
@@ -268,9 +259,9 @@ public class GlobalHighScoreDataScript : MonoBehaviour
             {
                 if (names[i] == null)
                     break;
-                if (names[i].ToString().Length >= 14)
+                if (names[i].Length >= 14)
                 {
-                    nameLabels1[i].text = names[i].ToString().Substring(0, 14) + "..";
+                    nameLabels1[i].text = names[i].Substring(0, 14) + "..";
                 }
                 else if (i == currentuserIndex)
                 {

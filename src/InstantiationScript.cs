@@ -105,8 +105,6 @@ public class InstantiationScript : MonoBehaviour
 	/// </summary>
 	int RandomPlatform(int []arr)
 	{
-		int rand;
-		rand = Random.Range(0,arr.Length);
-		return arr[rand];
+		return arr[Random.Range(0,arr.Length)];
 	}
 }

@@ -53,14 +53,12 @@ public class MainMenuScript : MonoBehaviour {
             if (PlayerPrefs.GetInt("rateapp") % 2 == 0 && PlayerPrefs.GetInt("rateapp") != 0 && !PlayerPrefs.GetString("ratequit").Equals("yes") && backValue)
             {
                 backValue = false;
-                int j = PlayerPrefs.GetInt("rateapp") + 1;
-                PlayerPrefs.SetInt("rateapp", j);
+                PlayerPrefs.SetInt("rateapp", PlayerPrefs.GetInt("rateapp") + 1);
                 RateDialogBox.SetActiveRecursively(true);               
             }
             else if (backValue)
             {
-                int j = PlayerPrefs.GetInt("rateapp") + 1;
-                PlayerPrefs.SetInt("rateapp", j);
+                PlayerPrefs.SetInt("rateapp", PlayerPrefs.GetInt("rateapp") + 1);
                 backValue = false;
                 clickManager.mNerdFlurry.EndSession();
                // With no network there is no ad to show, so the app quits at once.

@@ -41,8 +41,7 @@ public class PlayerRange : MonoBehaviour
 		// Zombies are destroyed after a delay, not switched off.
 		if(col.tag == "Zombie")
 		{
-			GameObject zomb = col.gameObject;
-			StartCoroutine(DisableZombie(zomb));
+			StartCoroutine(DisableZombie(col.gameObject));
 		}
 		
 		

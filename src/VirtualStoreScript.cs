@@ -198,8 +198,7 @@ public class VirtualStoreScript : MonoBehaviour
 	{
 		if(scoreManager.GetMissionNumber() == 8)
 		{
-			int CurrntCoins = PlayerPrefs.GetInt("NinthMissionCoin") + coins;
-			PlayerPrefs.SetInt("NinthMissionCoin",CurrntCoins);
+			PlayerPrefs.SetInt("NinthMissionCoin",PlayerPrefs.GetInt("NinthMissionCoin") + coins);
 		}
 	}
 }
