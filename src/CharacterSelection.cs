@@ -96,14 +96,14 @@ public class CharacterSelection : MonoBehaviour
     private void LeaderBoardBtnClick()
     {
     	//making this object to false and leaderboard to true
-        base.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
         this.LeaderBoardHud.SetActiveRecursively(true);
     }
 
     private void InAppBtnClick()
     {
         //similarly for in aap object
-        base.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
         this.InAppHud.SetActiveRecursively(true);
     }
     //assosciated with Select_Button is used to select the character 

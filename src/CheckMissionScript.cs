@@ -112,7 +112,7 @@ public class CheckMissionScript : MonoBehaviour
 
     private void InAppBtnClick()
     {
-        base.gameObject.SetActiveRecursively(false);
+        gameObject.SetActiveRecursively(false);
         this.InaAppHud.SetActiveRecursively(true);
     }
 }

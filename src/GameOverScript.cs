@@ -64,7 +64,7 @@ public class GameOverScript : MonoBehaviour
                     PlayerPrefs.SetInt("HighScoreNew", distance);
                     this.globalHighScoreDataScript.PostGlobalScore(distance);
                 }
-                base.StartCoroutine("GetAllData");
+                StartCoroutine("GetAllData");
             }
         }
         else
@@ -110,7 +110,7 @@ public class GameOverScript : MonoBehaviour
             PlayerPrefs.SetInt("HighScoreNew", distance);
             this.globalHighScoreDataScript.PostGlobalScore(distance);
         }
-        base.StartCoroutine("GetAllData");
+        StartCoroutine("GetAllData");
     }
 
     private void Update()
