@@ -62,11 +62,11 @@ public class VirtualStoreScript : MonoBehaviour
 		if(scoreManager.GetCoins()>2)
 		{
 			// The original cost is kept here because _coins is reused for the remaining balance.
-			int temp = _coins;
+			int cost = _coins;
 			_coins = scoreManager.GetCoins()-_coins;
 			if(_coins>=0 && GetMagnetTimeLevel()<5)
 			{
-				CalculateCoinsForNinthMission(temp);
+				CalculateCoinsForNinthMission(cost);
 				scoreManager.SetCoins(_coins);
 				SaveMagnetLevel(1);
 			}
@@ -77,12 +77,12 @@ public class VirtualStoreScript : MonoBehaviour
 	{
 		if(scoreManager.GetCoins()>2)
 		{
-			int temp = _coins;
+			int cost = _coins;
 			_coins = scoreManager.GetCoins()-_coins;
 			if(_coins>=0 && GetShieldTimeLevel()<5)
 			{
 				scoreManager.SetCoins(_coins);
-				CalculateCoinsForNinthMission(temp);
+				CalculateCoinsForNinthMission(cost);
 				SaveShieldLevel(1);	
 			}
 		}
@@ -111,12 +111,12 @@ public class VirtualStoreScript : MonoBehaviour
 	{
 		if(scoreManager.GetCoins()>2)
 		{
-			int temp = _coins;
+			int cost = _coins;
 			_coins = scoreManager.GetCoins()-_coins;
 			if(_coins>=0 && GetCoinDoubleTimeLevel()<5)
 			{
 				scoreManager.SetCoins(_coins);
-				CalculateCoinsForNinthMission(temp);
+				CalculateCoinsForNinthMission(cost);
 				SaveCoinDoubleLevel(1);
 			}
 		}
@@ -145,12 +145,12 @@ public class VirtualStoreScript : MonoBehaviour
 	{
 		if(scoreManager.GetCoins()>2)
 		{
-			int temp = _coins;
+			int cost = _coins;
 			_coins = scoreManager.GetCoins()-_coins;
 			if(_coins>=0 && GetSprintTimeLevel()<5)
 			{
 				scoreManager.SetCoins(_coins);
-				CalculateCoinsForNinthMission(temp);
+				CalculateCoinsForNinthMission(cost);
 				SaveSprintLevel(1);	
 			}
 		}
@@ -179,12 +179,12 @@ public class VirtualStoreScript : MonoBehaviour
 	{
 		if(scoreManager.GetCoins()>2)
 		{
-			int temp = _coins;
+			int cost = _coins;
 			_coins = scoreManager.GetCoins()-_coins;
 			if(_coins>=0 && GetScoreMultiplierTimeLevel()<5)
 			{
 				scoreManager.SetCoins(_coins);
-				CalculateCoinsForNinthMission(temp);	
+				CalculateCoinsForNinthMission(cost);	
 				SaveScoreMultiplierLevel(1);	
 			}	
 		}
