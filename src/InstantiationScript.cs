@@ -16,8 +16,8 @@ public class InstantiationScript : MonoBehaviour
 	{
 		mainScript = gameObject.GetComponent<GameHandler>();
 		poolingScript = gameObject.GetComponent<PoolingScript>();
-		// -1 is SleepTimeout.NeverSleep, which keeps the screen on during play.
-		Screen.sleepTimeout = -1;
+		// Keeps the screen on during play.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		GetTurnFrequency();
 		// Six joined platforms are laid ahead before play starts.
 		for(int i = 0; i <6;i++)

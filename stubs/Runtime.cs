@@ -1,5 +1,5 @@
 // Stand-in for Unity's static services (not Unity's code): Time, Input, Application, PlayerPrefs
-// (in memory), Screen and the engine's enums.
+// (in memory), Screen, SleepTimeout and the engine's enums.
 using System;
 using System.Collections.Generic;
 
@@ -81,5 +81,10 @@ namespace UnityEngine
 	public static class Screen
 	{
 		public static int sleepTimeout;
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 }
